@@ -23,6 +23,11 @@ namespace ReportingApp
                 }
             };
 
+            // The REST client is handed the server address before its first request, and the saved
+            // language is applied before any page is built.
+            LBXamarinSDK.LBRepo.Gateway.SetServerBaseURL(new System.Uri(GlobalSetting.Instance.DataEndpoint));
+            LanguageManager.SharedInstance();
+
             InitializeComponent();
 
             // The disclaimer shows while FirstTimeLaunch is true; this constructor does not clear

@@ -30,6 +30,7 @@ namespace ReportingApp.Core
         {
             DatabaseName = "FamilyWelfare.db3";
             GoogleApiKey = "<API HERE>";
+            GeocodingEndpoint = "https://maps.googleapis.com/maps/api/geocode/json";
             // Assigned through the property so DataEndpoint is derived as well.
             BaseEndpoint = DefaultEndpoint;
             DebugMode = true;
@@ -57,6 +58,10 @@ namespace ReportingApp.Core
         public string DataEndpoint { get; set; }
         public string DatabaseName { get; private set; }
         public string GoogleApiKey { get; private set; }
+        /// <summary>
+        /// The geocoding service's address; GeolocationHelper builds its requests from it.
+        /// </summary>
+        public string GeocodingEndpoint { get; set; }
         public bool DebugMode { get; set; }
         public int Timeout { get; set; }
         public int Limit { get; set; }

@@ -7,6 +7,7 @@ using Newtonsoft.Json;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
 using ReportingApp.Core.Models;
+using Position = Plugin.Geolocator.Abstractions.Position;
 
 namespace ReportingApp.Core.Helpers
 {
@@ -37,7 +38,7 @@ namespace ReportingApp.Core.Helpers
                     try
                     {
                         var response = await Client.GetStringAsync(
-                            new Uri($"https://maps.googleapis.com/maps/api/geocode/json?address={Uri.EscapeDataString(address + " Mauritius")}&key={apiKey}"));
+                            new Uri($"{GlobalSetting.Instance.GeocodingEndpoint}?address={Uri.EscapeDataString(address + " Mauritius")}&key={apiKey}"));
                         if (!string.IsNullOrEmpty(response))
                         {
                             var geocodingResponse = JsonConvert.DeserializeObject<GoogleMapsGeocodingResponse>(response);
@@ -86,7 +87,7 @@ namespace ReportingApp.Core.Helpers
                     var response =
                         await Client.GetStringAsync(
                             new Uri(
-                                $"https://maps.googleapis.com/maps/api/geocode/json?latlng={latitude.ToString(CultureInfo.InvariantCulture)},{longitude.ToString(CultureInfo.InvariantCulture)}&key={apiKey}"));
+                                $"{GlobalSetting.Instance.GeocodingEndpoint}?latlng={latitude.ToString(CultureInfo.InvariantCulture)},{longitude.ToString(CultureInfo.InvariantCulture)}&key={apiKey}"));
                     if (!string.IsNullOrEmpty(response))
                     {
                         var geocodingResponse = JsonConvert.DeserializeObject<GoogleMapsGeocodingResponse>(response);

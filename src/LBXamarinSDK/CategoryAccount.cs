@@ -1,0 +1,6 @@
+namespace LBXamarinSDK
+{
+	public class CategoryAccount : LBModel
+	{
+	}
+}

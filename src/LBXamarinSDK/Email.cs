@@ -1,0 +1,6 @@
+namespace LBXamarinSDK
+{
+	public class Email : LBModel
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using System.Windows.Input;
+using Acr.UserDialogs;
+using ReportingApp.Core.ViewModels;
+using Xamarin.Forms;
+
+namespace ReportingApp
+{
+    // Smallest shape that compiles; its issue fills it in.
+    public class ReportCategoryViewModel : BaseViewModel
+    {
+        public ICommand RefreshCommand { get; private set; } = new Command(() => { });
+        public ICommand PushCommand { get; private set; } = new Command(() => { });
+
+        public ReportCategoryViewModel(Page page, IUserDialogs dialogs) : base(page, dialogs)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the Xamarin.Forms.GoogleMaps package, which is not served here: a latitude and
+// longitude in degrees.
+namespace Xamarin.Forms.GoogleMaps
+{
+    public struct Position
+    {
+        public Position(double latitude, double longitude)
+        {
+            Latitude = latitude;
+            Longitude = longitude;
+        }
+
+        public double Latitude { get; }
+
+        public double Longitude { get; }
+    }
+}
