@@ -15,7 +15,6 @@ namespace ReportingApp
         public DisclaimerPage()
         {
             InitializeComponent();
-            InitializeComponent();
             // No navigation bar is shown, so accept or decline are the only ways off this page.
             NavigationPage.SetHasNavigationBar(this, false);
             var htmlSource = new HtmlWebViewSource();
