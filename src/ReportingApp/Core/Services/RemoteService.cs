@@ -43,6 +43,11 @@ namespace ReportingApp.Core.Services
             return CRUDInterface<Category>.Find(filter);
         }
 
+        public Task<IList<AgencyOrPerson>> FetchAgencies(String filter = "")
+        {
+            return CRUDInterface<AgencyOrPerson>.Find(filter);
+        }
+
         public Task<Report> CreateReport(Report report)
         {
             return CRUDInterface<Report>.Create(report);
