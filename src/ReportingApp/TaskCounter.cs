@@ -219,6 +219,11 @@ namespace ReportingApp
                             }
                         }
                     }
+                    else
+                    {
+                        // No answer from the server: the push failed and the report stays unsent.
+                        throw;
+                    }
                 }
                 else
                 {

@@ -120,16 +120,26 @@ namespace ReportingApp.Tests
         }
 
         [Theory]
-        [InlineData("", new byte[] { 1 }, typeof(AggregateException))] // the server refuses it (no guid: BAD_REQUEST)
-        [InlineData(null, null, typeof(ArgumentNullException))] // a media without its bytes
-        public void AFailedPushKeepsTheReportUnsent(string uniqueId, byte[] bytes, Type failure)
+        [InlineData("", new byte[] { 1 }, false, typeof(AggregateException))] // the server refuses it (no guid: BAD_REQUEST)
+        [InlineData(null, null, false, typeof(ArgumentNullException))] // a media without its bytes
+        [InlineData(null, new byte[] { 1 }, true, typeof(AggregateException))] // no server answers
+        public void AFailedPushKeepsTheReportUnsent(string uniqueId, byte[] bytes, bool serverDown, Type failure)
         {
             StartApp();
             var report = Submitted();
             if (uniqueId != null) App.Database.ExecuteAsync("UPDATE [Report] SET UniqueId=? WHERE Id=?", uniqueId, report.Id).Wait();
             App.Database.CreateMediaAsync(new Media { ReportId = report.Id, Path = "photo.jpg", bytes = bytes }).Wait();
+            var endpoint = Core.GlobalSetting.Instance.DataEndpoint;
+            if (serverDown) Core.GlobalSetting.Instance.DataEndpoint = "http://127.0.0.1:9/api/";
 
-            Assert.IsType(failure, Assert.IsType<PushFailedMessage>(Push()).Exception);
+            try
+            {
+                Assert.IsType(failure, Assert.IsType<PushFailedMessage>(Push()).Exception);
+            }
+            finally
+            {
+                Core.GlobalSetting.Instance.DataEndpoint = endpoint;
+            }
             Assert.Null(Stored(report).SubmissionId);
             Assert.DoesNotContain(Server.Reports, r => r.Guid == report.UniqueId);
         }
