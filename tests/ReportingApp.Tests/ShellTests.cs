@@ -50,6 +50,7 @@ namespace ReportingApp.Tests
             OnMain(() => tabs.CurrentPage = tabs.Children[0]);
             var menu = WaitForPage<MenuPage>();
             Assert.Equal(2, ((MenuViewModel)menu.BindingContext).CurrentMenuIndex);
+            Assert.Equal(FontAttributes.Bold, Find<Label>(menu, l => l.Text == Text("Phone_numbers")).FontAttributes);
 
             TapText(menu, Text("Useful_information"));
 
@@ -85,7 +86,7 @@ namespace ReportingApp.Tests
 
             try
             {
-                new LanguageManager();
+                Assert.Equal("I agree", new LanguageManager().Localize("ACCEPT_DISCLAIMER", null));
                 var confirmation = OnMain(() => new ConfirmationPage(true));
                 Assert.Equal("Your report has been sent.", Find<Label>(confirmation, l => l.StyleId == "title").Text);
             }
