@@ -20,8 +20,6 @@ namespace ReportingApp
     /// </summary>
     public class ContactsViewModel
     {
-        Page page;
-
         public ICommand CallCommand { get; private set; }
         public ICommand PanicCommand { get; private set; }
 
@@ -32,7 +30,6 @@ namespace ReportingApp
 
         public ContactsViewModel(Page page, IUserDialogs dialogs)
         {
-            this.page = page;
             this.Dialogs = dialogs;
 
             Contacts = new List<Contact>
