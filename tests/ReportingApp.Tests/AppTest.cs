@@ -28,7 +28,7 @@ namespace ReportingApp.Tests
         static bool started;
 
         readonly TextWriter originalOut = Console.Out;
-        readonly StringWriter output = new StringWriter();
+        static StringWriter output;
         readonly Queue<object> answers = new Queue<object>();
 
         protected AppTest()
@@ -42,6 +42,7 @@ namespace ReportingApp.Tests
                 ReportServerHost.Start($"http://127.0.0.1:{serverPort}");
             }
 
+            output = new StringWriter();
             Console.SetOut(TextWriter.Synchronized(output));
 
             Connectivity.IsConnected = true;
@@ -102,7 +103,7 @@ namespace ReportingApp.Tests
 
         protected static void WaitFor(Func<bool> condition, string what, int seconds = 10)
         {
-            Assert.True(HeadlessPlatform.WaitUntil(condition, TimeSpan.FromSeconds(seconds)), "timed out waiting for " + what);
+            Assert.True(HeadlessPlatform.WaitUntil(condition, TimeSpan.FromSeconds(seconds)), $"timed out waiting for {what}; the app printed:\n{output}");
         }
 
         /// <summary>The page the user sees: the top modal page, else the current tab's top page.</summary>

@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using FormsPlugin.Iconize;
@@ -44,14 +45,19 @@ namespace ReportingApp.Tests
             return page;
         }
 
+        /// <summary>Opens step 4 and waits for it to load the draft's media, as a user would see them before tapping.</summary>
         static ReportUploadPage PushStep()
         {
+            var loaded = false;
             OnMain(() =>
             {
                 var tabs = (ReportingAppPageCS)Application.Current.MainPage;
                 tabs.CurrentPage = tabs.Children[1];
-                tabs.Children[1].Navigation.PushAsync(new ReportUploadPage());
+                var step = new ReportUploadPage();
+                ((ReportUploadViewModel)step.BindingContext).Medias.CollectionChanged += (sender, e) => loaded |= e.Action == NotifyCollectionChangedAction.Reset;
+                tabs.Children[1].Navigation.PushAsync(step);
             });
+            WaitFor(() => loaded, "the media to load");
             return WaitForPage<ReportUploadPage>();
         }
 
