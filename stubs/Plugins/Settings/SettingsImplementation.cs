@@ -20,8 +20,6 @@ namespace Plugin.Settings
             get { lock (Gate) return filePath; }
             set
             {
-                if (string.IsNullOrEmpty(value))
-                    throw new ArgumentException("A settings file path is needed.", nameof(value));
                 lock (Gate)
                 {
                     filePath = value;
@@ -32,29 +30,16 @@ namespace Plugin.Settings
 
         public T GetValueOrDefault<T>(string key, T defaultValue = default)
         {
-            if (key == null)
-                throw new ArgumentNullException(nameof(key));
             lock (Gate)
             {
                 if (!Load().TryGetValue(key, out var token))
                     return defaultValue;
-                try
-                {
-                    return token.ToObject<T>();
-                }
-                catch (Exception e) when (e is JsonException || e is ArgumentException || e is FormatException
-                                          || e is InvalidCastException || e is OverflowException)
-                {
-                    // A stored value that doesn't convert to the type asked for reads as absent.
-                    return defaultValue;
-                }
+                return token.ToObject<T>();
             }
         }
 
         public bool AddOrUpdateValue<T>(string key, T value)
         {
-            if (key == null)
-                throw new ArgumentNullException(nameof(key));
             lock (Gate)
             {
                 var current = Load();
@@ -70,31 +55,14 @@ namespace Plugin.Settings
                 return values;
             values = new JObject();
             if (File.Exists(filePath))
-            {
-                try
-                {
-                    if (JToken.Parse(File.ReadAllText(filePath)) is JObject stored)
-                        values = stored;
-                }
-                catch (JsonException)
-                {
-                    // An unreadable file counts as no settings; the next write replaces it.
-                }
-            }
+                values = JObject.Parse(File.ReadAllText(filePath));
             return values;
         }
 
         private static void Save(JObject current)
         {
-            var directory = Path.GetDirectoryName(Path.GetFullPath(filePath));
-            if (!string.IsNullOrEmpty(directory))
-                Directory.CreateDirectory(directory);
-            var temp = filePath + ".tmp";
-            File.WriteAllText(temp, current.ToString(Formatting.Indented));
-            if (File.Exists(filePath))
-                File.Replace(temp, filePath, null);
-            else
-                File.Move(temp, filePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath)));
+            File.WriteAllText(filePath, current.ToString(Formatting.Indented));
         }
 
         private static string DefaultFilePath() =>

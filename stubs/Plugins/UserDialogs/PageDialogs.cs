@@ -14,24 +14,18 @@ namespace Acr.UserDialogs
     {
         public Task AlertAsync(string message, string title = null, string okText = null, CancellationToken? cancelToken = null)
         {
-            if (cancelToken?.IsCancellationRequested == true)
-                return Task.FromCanceled(cancelToken.Value);
             return Device.InvokeOnMainThreadAsync(
                 () => CurrentPage().DisplayAlert(title, message, okText ?? "OK"));
         }
 
         public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null, CancellationToken? cancelToken = null)
         {
-            if (cancelToken?.IsCancellationRequested == true)
-                return Task.FromCanceled<bool>(cancelToken.Value);
             return Device.InvokeOnMainThreadAsync(
                 () => CurrentPage().DisplayAlert(title, message, okText ?? "OK", cancelText ?? "Cancel"));
         }
 
         public Task<string> ActionSheetAsync(string title, string cancel, string destructive, CancellationToken? cancelToken = null, params string[] buttons)
         {
-            if (cancelToken?.IsCancellationRequested == true)
-                return Task.FromCanceled<string>(cancelToken.Value);
             return Device.InvokeOnMainThreadAsync(
                 () => CurrentPage().DisplayActionSheet(title, cancel, destructive, buttons ?? new string[0]));
         }
