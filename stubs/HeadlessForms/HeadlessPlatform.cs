@@ -1,5 +1,5 @@
 // Xamarin.Forms platform stand-in (a renderer that draws nothing): the entry point.
-// Init starts the main thread and installs the platform services; Invoke/InvokeAsync/WaitUntil run
+// Init starts the main thread and installs the platform services; Invoke/WaitUntil run
 // work on the main thread for the start and the tests; Run/Quit hold the process; alerts and action
 // sheets are answered by replaceable responders and printed as a user would see them.
 using System;
@@ -54,22 +54,6 @@ namespace HeadlessForms
             T result = default;
             Loop.Send(_ => result = func(), null);
             return result;
-        }
-
-        /// <summary>Starts func on the main thread and blocks until its task is done; rethrows its exception.</summary>
-        public static void InvokeAsync(Func<Task> func) => Wait(Invoke(func));
-
-        public static T InvokeAsync<T>(Func<Task<T>> func)
-        {
-            var task = Invoke(func);
-            Wait(task);
-            return task.GetAwaiter().GetResult();
-        }
-
-        static void Wait(Task task)
-        {
-            if (Loop.IsCurrent) Loop.PumpUntil(() => task.IsCompleted, Slice);
-            task.GetAwaiter().GetResult();
         }
 
         /// <summary>Evaluates condition on the main thread every ~20 ms until it is true or timeout (default 10 s) passes.</summary>

@@ -90,7 +90,7 @@ namespace HeadlessForms
             }
         }
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => new FolderStorage();
+        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("Nothing here keeps application properties.");
 
         // Nothing is drawn, so native views measure as empty.
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) =>
@@ -126,26 +126,5 @@ namespace HeadlessForms
     sealed class HeadlessSystemResourcesProvider : ISystemResourcesProvider
     {
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
-    }
-
-    // The app's isolated storage: a folder under the temp directory.
-    sealed class FolderStorage : IIsolatedStorageFile
-    {
-        static readonly string Root = Path.Combine(Path.GetTempPath(), "HeadlessForms.storage");
-        static string Full(string path) => Path.Combine(Root, path);
-
-        public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
-        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
-        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
-        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) =>
-            Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
-        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) =>
-            OpenFileAsync(path, mode, access, FileShare.Read);
-
-        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(Full(path)));
-            return Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
-        }
     }
 }
