@@ -39,7 +39,7 @@ namespace ReportingApp
             SetPinCommand = new Command(async () => await SetPin());
             PickMapLocationCommand = new Command(async () => await PickMapLocation());
             PopModalCommand = new Command(async () => await page.Navigation.PopModalAsync());
-            PushCommand = new Command(async () => await SaveAndPushAsync(new ReportUploadPage()));
+            PushCommand = new Command(async () => await SaveAndPushAsync(() => new ReportUploadPage()));
         }
 
         /// <summary>The picker's map; a tap on it pins that point.</summary>

@@ -116,7 +116,7 @@ namespace ReportingApp
                 return;
             }
 
-            await SaveAndPushAsync(new ReportDateAndLocationPage());
+            await SaveAndPushAsync(() => new ReportDateAndLocationPage());
         }
 
         static bool Filled(string s) => !string.IsNullOrWhiteSpace(s);

@@ -57,6 +57,16 @@ namespace ReportingApp.Tests
             return page;
         }
 
+        /// <summary>Step 2's Next, then step 3's Next once it has loaded the draft.</summary>
+        static void NextPastStepThree(Page page)
+        {
+            TapText(page, Text("Next"));
+            var step3 = WaitForPage<ReportDateAndLocationPage>();
+            WaitFor(() => OnMain(() => ((ReportDateAndLocationViewModel)step3.BindingContext).Report) != null, "step 3's draft");
+            TapText(step3, Text("Next"));
+            WaitForPage<ReportUploadPage>();
+        }
+
         void NextRefuses(Page page, string key)
         {
             TapText(page, Text("Next"));
@@ -99,7 +109,7 @@ namespace ReportingApp.Tests
         }
 
         [Fact]
-        public void DescriptionListsTheSubcategoriesAndNextSavesThem()
+        public void DescriptionListsTheSubcategoriesAndNextSavesThemPastStepThree()
         {
             var page = Choose("OTHER_FAMILY_PROBLEM");
             var picker = Find<Picker>(page);
@@ -108,9 +118,8 @@ namespace ReportingApp.Tests
 
             NextRefuses(page, "Description_is_not_valid");
             OnMain(() => { picker.SelectedIndex = 1; Find<Editor>(page).Text = "Shouting every night"; });
-            TapText(page, Text("Next"));
+            NextPastStepThree(page);
 
-            WaitForPage<ReportDateAndLocationPage>();
             Assert.Equal((10, "Shouting every night"), (Draft().SubCategoryId, Draft().Description));
         }
 
@@ -128,8 +137,7 @@ namespace ReportingApp.Tests
             NextRefuses(page, message);
 
             Set(Field(page, number), "+230 5251 1234");
-            TapText(page, Text("Next"));
-            WaitForPage<ReportDateAndLocationPage>();
+            NextPastStepThree(page);
             var draft = Draft();
             Assert.Equal(("Lina Ah-Kee", "+230 5251 1234"), (draft.NameOfVictimOrChild, draft.Telephone ?? draft.MobileNumber));
         }

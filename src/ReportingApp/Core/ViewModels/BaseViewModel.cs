@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -86,12 +87,13 @@ namespace ReportingApp.Core.ViewModels
         }
 
         /// <summary>
-        /// Saves the draft and moves on to the next step.
+        /// Saves the draft and moves on to the next step, whose page is built only then, since it
+        /// loads the draft.
         /// </summary>
-        protected async Task SaveAndPushAsync(Page next)
+        protected async Task SaveAndPushAsync(Func<Page> next)
         {
             await App.Database.SaveReportAsync(Report);
-            await page.Navigation.PushAsync(next);
+            await page.Navigation.PushAsync(next());
         }
 
         async Task ChangeLanguage()
