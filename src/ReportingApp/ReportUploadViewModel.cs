@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -105,10 +106,19 @@ namespace ReportingApp
                 AppResources.Take_Photo, AppResources.Pick_Photo_from_Gallery, AppResources.Take_Video, AppResources.Pick_Video_from_Gallery);
 
             Media added = null;
-            if (choice == AppResources.Take_Photo) added = await MediaHelper.TakePhotoAsync();
-            else if (choice == AppResources.Pick_Photo_from_Gallery) added = await MediaHelper.PickPhotoAsync();
-            else if (choice == AppResources.Take_Video) added = await MediaHelper.TakeVideoAsync();
-            else if (choice == AppResources.Pick_Video_from_Gallery) added = await MediaHelper.PickVideoAsync();
+            try
+            {
+                if (choice == AppResources.Take_Photo) added = await MediaHelper.TakePhotoAsync();
+                else if (choice == AppResources.Pick_Photo_from_Gallery) added = await MediaHelper.PickPhotoAsync();
+                else if (choice == AppResources.Take_Video) added = await MediaHelper.TakeVideoAsync();
+                else if (choice == AppResources.Pick_Video_from_Gallery) added = await MediaHelper.PickVideoAsync();
+            }
+            catch (NotSupportedException)
+            {
+                // No camera, or this capture or pick isn't supported on the phone.
+                await Dialogs.AlertAsync(AppResources.Not_available, AppResources.Sorry, AppResources.OK);
+                return;
+            }
 
             if (added == null) return;
 

@@ -49,6 +49,7 @@ namespace ReportingApp.Tests
             Gps.IsGeolocationAvailable = Gps.IsGeolocationEnabled = true;
             Gps.CurrentPosition = new Plugin.Geolocator.Abstractions.Position(-20.1609, 57.5012);
             Camera.NextFile = null;
+            Camera.IsCameraAvailable = true;
 
             // Each alert takes the next bool and each action sheet the next string queued by
             // Answer; with none queued the platform's defaults answer.

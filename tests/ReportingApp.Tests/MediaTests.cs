@@ -103,6 +103,20 @@ namespace ReportingApp.Tests
             Assert.Empty(Stored());
         }
 
+        [Fact]
+        public void WithoutACameraTakingAPhotoIsRefusedAndPickingStillWorks()
+        {
+            var page = OpenStep();
+            Camera.IsCameraAvailable = false;
+            Add(page, "Take_Photo", NewFile("photo.jpg", 10));
+            WaitFor(() => Output.Contains("[alert]") && Output.Contains(L("Not_available")), "the not-available alert");
+            Assert.Empty(Stored());
+
+            Add(page, "Pick_Photo_from_Gallery", NewFile("picked.jpg", 10));
+            WaitFor(() => Tiles(page).Length == 2, "the picked photo");
+            Assert.Single(Stored());
+        }
+
         [Theory]
         [InlineData(new long[0], 52428800L, "File_size_exceeds_the_allowable_limit")]
         [InlineData(new long[] { 52428790 }, 10L, null)]
