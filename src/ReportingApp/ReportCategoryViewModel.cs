@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
@@ -49,25 +50,34 @@ namespace ReportingApp
         /// </summary>
         async Task Refresh()
         {
+            // One at a time: two refreshes would drop and fill the same tables together.
+            if (IsBusy) return;
             IsBusy = true;
 
-            if (CrossConnectivity.Current.IsConnected)
+            try
             {
-                var categories = await RemoteService.Instance.FetchCategories();
-                await App.Database.InsertCategoriesAsync(categories.Select(c => new Category
+                if (CrossConnectivity.Current.IsConnected)
                 {
-                    Id = int.Parse(c.id), ParentId = c.parentId == 0 ? (int?)null : (int)c.parentId,
-                    Name = c.name, Color = c.color, Icon = c.icon, Code = c.code
-                }).ToList());
+                    var categories = await RemoteService.Instance.FetchCategories();
+                    await App.Database.InsertCategoriesAsync(categories.Select(c => new Category
+                    {
+                        Id = int.Parse(c.id), ParentId = c.parentId == 0 ? (int?)null : (int)c.parentId,
+                        Name = c.name, Color = c.color, Icon = c.icon, Code = c.code
+                    }).ToList());
 
-                var statuses = await RemoteService.Instance.FetchStatuses();
-                await App.Database.InsertStatusesAsync(statuses.Select(s => new Status
-                {
-                    Id = int.Parse(s.id), Name = s.name, IsDefault = s.isDefault, IsInitialStatus = s.isInitialStatus
-                }).ToList());
+                    var statuses = await RemoteService.Instance.FetchStatuses();
+                    await App.Database.InsertStatusesAsync(statuses.Select(s => new Status
+                    {
+                        Id = int.Parse(s.id), Name = s.name, IsDefault = s.isDefault, IsInitialStatus = s.isInitialStatus
+                    }).ToList());
 
-                var agencies = await RemoteService.Instance.FetchAgencies();
-                await App.Database.InsertAgenciesAsync(agencies.Select(a => new AgencyOrPerson { Id = int.Parse(a.id), Name = a.name }).ToList());
+                    var agencies = await RemoteService.Instance.FetchAgencies();
+                    await App.Database.InsertAgenciesAsync(agencies.Select(a => new AgencyOrPerson { Id = int.Parse(a.id), Name = a.name }).ToList());
+                }
+            }
+            catch (HttpRequestException)
+            {
+                // The server doesn't answer: as offline, the stored categories show.
             }
 
             var draft = await App.Database.GetNotSentReportAsync();
@@ -101,7 +111,17 @@ namespace ReportingApp
 
         async Task Push()
         {
+            // Not while a refresh replaces the stored categories or resets the choice.
+            if (IsBusy) return;
+
             var draft = await LoadReportAsync();
+            if (draft.CategoryId != selected.Id)
+            {
+                // The old category's subcategory and kind of abuse don't belong to the new one.
+                draft.SubCategoryId = null;
+                draft.SubCategory = null;
+                draft.KindOfAbuse = null;
+            }
             draft.CategoryId = selected.Id;
             draft.Category = selected.Name;
             // Saved before the next page is built, since that page loads the draft's category.

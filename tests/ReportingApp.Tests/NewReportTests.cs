@@ -75,7 +75,7 @@ namespace ReportingApp.Tests
         }
 
         [Fact]
-        public void NewReportShowsTheServersCategoriesAndOfflineThoseStored()
+        public void NewReportShowsTheServersCategoriesAndOfflineOrWithNoServerThoseStored()
         {
             StartApp();
             Assert.Equal(new[] { "Child abuse", "Domestic violence", "Other family problem" },
@@ -85,6 +85,13 @@ namespace ReportingApp.Tests
             App.Database.InsertCategoriesAsync(new[] { new Category { Id = 99, Name = "Stored only" } }).Wait();
             RestartApp();
             Assert.Equal("Stored only", Tiles(NewReportTab()).Single().GetCategory().Name);
+
+            Connectivity.IsConnected = true;
+            RestartApp();
+            LBXamarinSDK.LBRepo.Gateway.SetServerBaseURL(new Uri("http://127.0.0.1:9/api/")); // online, but no server answers
+            var page = NewReportTab();
+            Assert.Equal("Stored only", Tiles(page).Single().GetCategory().Name);
+            WaitFor(() => !OnMain(() => ((ReportCategoryViewModel)page.BindingContext).IsBusy), "the refresh to end");
         }
 
         [Theory]
@@ -121,6 +128,30 @@ namespace ReportingApp.Tests
             NextPastStepThree(page);
 
             Assert.Equal((10, "Shouting every night"), (Draft().SubCategoryId, Draft().Description));
+        }
+
+        [Fact]
+        public void AnotherCategoryChosenOnComingBackDropsTheOldSubcategory()
+        {
+            var page = Choose("OTHER_FAMILY_PROBLEM");
+            var picker = Find<Picker>(page);
+            WaitFor(() => OnMain(() => picker.Items.Count) > 0, "the subcategories");
+            OnMain(() => { picker.SelectedIndex = 1; Find<Editor>(page).Text = "Shouting every night"; });
+            TapText(page, Text("Next"));
+            WaitForPage<ReportDateAndLocationPage>();
+
+            OnMain(() => page.Navigation.PopToRootAsync());
+            var categories = WaitForPage<ReportCategoryPage>();
+            WaitFor(() => !OnMain(() => ((ReportCategoryViewModel)categories.BindingContext).IsBusy), "the refresh to end");
+            TapTile(categories, "DOMESTIC_VIOLENCE");
+            TapText(categories, Text("Next"));
+            var form = WaitForPage<DomesticViolencePage>();
+
+            OnMain(() => form.Navigation.PushAsync(new ReportResumePage()));
+            var summary = WaitForPage<ReportResumePage>();
+            WaitFor(() => Find<Label>(summary, l => l.Text?.StartsWith("Domestic violence") == true) != null, "the summary's category");
+            Assert.NotNull(Find<Label>(summary, l => l.Text == "Domestic violence"));
+            Assert.Equal((2, null, "Shouting every night"), (Draft().CategoryId, Draft().SubCategoryId, Draft().Description));
         }
 
         [Theory]
