@@ -53,11 +53,7 @@ namespace LBXamarinSDK.LBRepo
 						await LBXamarinSDK.LBRepo.Gateway.PerformRequest<string>(url,body,"DELETE",uParams).ConfigureAwait(false);
 				}
 
-				/// <summary>
-				/// The body is the serialized Category passed in, even though the result is read
-				/// back as an Account.
-				/// </summary>
-				public async  static Task<Account> updateByIdAccounts(Category data,string id,string fk)
+				public async  static Task<Account> updateByIdAccounts(Account data,string id,string fk)
 				{
 						
 						string url = "Categories/:id/accounts/:fk".Replace(":id",id).Replace(":fk",fk);
@@ -196,7 +192,7 @@ namespace LBXamarinSDK.LBRepo
 						return await LBXamarinSDK.LBRepo.Gateway.PerformRequest<Account[]>(url,body,"GET",uParams).ConfigureAwait(false);
 				}
 
-				public async  static Task<Account> createAccounts(Category data,string id)
+				public async  static Task<Account> createAccounts(Account data,string id)
 				{
 						
 						string url = "Categories/:id/accounts".Replace(":id",id);

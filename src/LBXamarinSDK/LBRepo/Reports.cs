@@ -96,11 +96,7 @@ namespace LBXamarinSDK.LBRepo
 						await LBXamarinSDK.LBRepo.Gateway.PerformRequest<string>(url,body,"DELETE",uParams).ConfigureAwait(false);
 				}
 
-				/// <summary>
-				/// The body is the serialized Report passed in, while the result is read back as
-				/// Media.
-				/// </summary>
-				public async  static Task<Media> updateByIdUploads(Report data,string id,string fk)
+				public async  static Task<Media> updateByIdUploads(Media data,string id,string fk)
 				{
 						
 						string url = "Reports/:id/uploads/:fk".Replace(":id",id).Replace(":fk",fk);
@@ -146,10 +142,7 @@ namespace LBXamarinSDK.LBRepo
 						return await LBXamarinSDK.LBRepo.Gateway.PerformRequest<Media[]>(url,body,"GET",uParams).ConfigureAwait(false);
 				}
 
-				/// <summary>
-				/// The body is a serialized Report, not a Media object.
-				/// </summary>
-				public async  static Task<Media> createUploads(Report data,string id)
+				public async  static Task<Media> createUploads(Media data,string id)
 				{
 						
 						string url = "Reports/:id/uploads".Replace(":id",id);
