@@ -119,6 +119,12 @@ namespace ReportingApp
                 await Dialogs.AlertAsync(AppResources.Not_available, AppResources.Sorry, AppResources.OK);
                 return;
             }
+            catch (Exception failure)
+            {
+                // The camera or gallery failed, e.g. its permission was denied.
+                await Dialogs.AlertAsync(failure.Message, AppResources.Oups, AppResources.OK);
+                return;
+            }
 
             if (added == null) return;
 

@@ -50,45 +50,51 @@ namespace ReportingApp
                 return;
             }
 
-            // If the token is already cancelled when Task.Run starts, the lambda never runs,
-            // isBusy stays true and later calls return early.
-            await Task.Run(async () =>
+            // If the token is already cancelled when Task.Run starts, the lambda never runs, so
+            // isBusy is cleared here too, and later pushes still run.
+            try
             {
-                try
+                await Task.Run(async () =>
                 {
-                    var reports = await App.Database.GetNotSentReportsAsync();
-
-                    // The count is taken before any upload, so it is the number attempted, not the
-                    // number accepted.
-                    var succededMessage = new PushSucceededMessage
+                    try
                     {
-                        Count = reports.Count
-                    };
+                        var reports = await App.Database.GetNotSentReportsAsync();
 
-                    if (reports.Count > 0)
-                    {
-                        foreach (var report in reports)
+                        // The count is taken before any upload, so it is the number attempted, not the
+                        // number accepted.
+                        var succededMessage = new PushSucceededMessage
                         {
-                            // Checked between reports, so a report already being uploaded is
-                            // finished before cancellation takes effect.
-                            token.ThrowIfCancellationRequested();
+                            Count = reports.Count
+                        };
 
-                            await PushReport(report);
+                        if (reports.Count > 0)
+                        {
+                            foreach (var report in reports)
+                            {
+                                // Checked between reports, so a report already being uploaded is
+                                // finished before cancellation takes effect.
+                                token.ThrowIfCancellationRequested();
+
+                                await PushReport(report);
+                            }
                         }
+
+                        Device.BeginInvokeOnMainThread(() => MessagingCenter.Send(succededMessage, "PushSucceededMessage"));
+                    }
+                    catch (Exception e)
+                    {
+                        Device.BeginInvokeOnMainThread(() =>
+                            MessagingCenter.Send(new PushFailedMessage { Exception = e }, "PushFailedMessage"));
                     }
 
-                    Device.BeginInvokeOnMainThread(() => MessagingCenter.Send(succededMessage, "PushSucceededMessage"));
-                }
-                catch (Exception e)
-                {
-                    Device.BeginInvokeOnMainThread(() =>
-                        MessagingCenter.Send(new PushFailedMessage { Exception = e }, "PushFailedMessage"));
-                }
-
-                // Reached after both success and a caught failure, but not if the token cancels
-                // the task before it runs.
+                    // Reached after both success and a caught failure.
+                    isBusy = false;
+                }, token);
+            }
+            finally
+            {
                 isBusy = false;
-            }, token);
+            }
 
         }
 

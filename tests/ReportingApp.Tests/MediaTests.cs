@@ -118,6 +118,21 @@ namespace ReportingApp.Tests
         }
 
         [Theory]
+        [InlineData("Take_Photo")]
+        [InlineData("Pick_Photo_from_Gallery")]
+        [InlineData("Take_Video")]
+        [InlineData("Pick_Video_from_Gallery")]
+        public void ACaptureOrPickThatFailsShowsTheErrorAndAddsNothing(string choice)
+        {
+            var page = OpenStep();
+            Add(page, choice, Path.Combine(Folder, "missing.jpg"));
+            WaitFor(() => Output.Contains("[alert]") && Output.Contains(L("Oups")), "the error alert");
+
+            Assert.Equal(new[] { "fa-plus" }, Tiles(page));
+            Assert.Empty(Stored());
+        }
+
+        [Theory]
         [InlineData(new long[0], 52428800L, "File_size_exceeds_the_allowable_limit")]
         [InlineData(new long[] { 52428790 }, 10L, null)]
         [InlineData(new long[] { 52428791 }, 10L, "Upload_size_exceeds_the_allowable_limit")]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using FormsPlugin.Iconize;
 using ReportingApp.Core.Models;
 using ReportingApp.Core.Views;
@@ -117,6 +118,17 @@ namespace ReportingApp.Tests
             Assert.Equal(id, Stored(report).SubmissionId);
             Assert.Equal(1, Stored(report).StatusId);
             Assert.Single(Server.Reports, r => r.Guid == report.UniqueId);
+        }
+
+        [Fact]
+        public void APushAskedWithAnAlreadyCancelledTokenLeavesLaterPushesWorking()
+        {
+            StartApp();
+            Assert.ThrowsAny<OperationCanceledException>(() => TaskCounter.PushReports(new CancellationToken(true)).GetAwaiter().GetResult());
+            var report = Submitted();
+
+            Assert.IsType<PushSucceededMessage>(Push());
+            Assert.NotNull(Stored(report).SubmissionId);
         }
 
         [Theory]

@@ -27,39 +27,50 @@ namespace ReportingApp.Core.Helpers
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await CrossMedia.Current.Initialize();
-                    if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
+                    try
                     {
-                        tcs.SetException(new NotSupportedException());
-                        return;
-                    }
-                    var file = await CrossMedia.Current.TakePhotoAsync(
-                        new StoreCameraMediaOptions
+                        await CrossMedia.Current.Initialize();
+                        if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
                         {
-                            PhotoSize = PhotoSize,
-                            Directory = Directory,
-                            Name = Name
+                            tcs.SetException(new NotSupportedException());
+                            return;
                         }
-                    );
-                    Media media = null;
-                    if (file != null)
+                        var file = await CrossMedia.Current.TakePhotoAsync(
+                            new StoreCameraMediaOptions
+                            {
+                                PhotoSize = PhotoSize,
+                                Directory = Directory,
+                                Name = Name
+                            }
+                        );
+                        Media media = null;
+                        if (file != null)
+                        {
+                            using (var stream = file.GetStream())
+                            {
+                                media = new Media
+                                {
+                                    Path = file.Path,
+                                    Type = MediaType.Image,
+                                    size = stream.Length
+                                };
+                                // Files of 52428800 bytes or more keep bytes null and only Path and size
+                                // are set, so callers must check bytes before uploading.
+                                if (media.size < 52428800)
+                                {
+                                    media.bytes = StreamToByteArray(stream);
+                                }
+                            }
+                            // The file is disposed only after its stream has been read into memory.
+                            file.Dispose();
+                        }
+                        tcs.SetResult(media);
+                    }
+                    catch (Exception ex)
                     {
-                        media = new Media
-                        {
-                            Path = file.Path,
-                            Type = MediaType.Image,
-                            size = file.GetStream().Length
-                        };
-                        // Files of 52428800 bytes or more keep bytes null and only Path and size
-                        // are set, so callers must check bytes before uploading.
-                        if (media.size < 52428800)
-                        {
-                            media.bytes = StreamToByteArray(file.GetStream());
-                        }
-                        // The file is disposed only after its stream has been read into memory.
-                        file.Dispose();
+                        // A capture or pick that fails fails the returned task, so the caller hears of it.
+                        tcs.SetException(ex);
                     }
-                    tcs.SetResult(media);
                 });
             }
             catch (Exception ex)
@@ -80,32 +91,42 @@ namespace ReportingApp.Core.Helpers
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await CrossMedia.Current.Initialize();
-                    if (!CrossMedia.Current.IsPickPhotoSupported)
+                    try
                     {
-                        tcs.SetException(new NotSupportedException());
-                        return;
-                    }
-                    var file = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions
-                    {
-                        PhotoSize = PhotoSize
-                    });
-                    Media media = null;
-                    if (file != null)
-                    {
-                        media = new Media
+                        await CrossMedia.Current.Initialize();
+                        if (!CrossMedia.Current.IsPickPhotoSupported)
                         {
-                            Path = file.Path,
-                            Type = MediaType.Image,
-                            size = file.GetStream().Length
-                        };
-                        if (media.size < 52428800)
-                        {
-                            media.bytes = StreamToByteArray(file.GetStream());
+                            tcs.SetException(new NotSupportedException());
+                            return;
                         }
-                        file.Dispose();
+                        var file = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions
+                        {
+                            PhotoSize = PhotoSize
+                        });
+                        Media media = null;
+                        if (file != null)
+                        {
+                            using (var stream = file.GetStream())
+                            {
+                                media = new Media
+                                {
+                                    Path = file.Path,
+                                    Type = MediaType.Image,
+                                    size = stream.Length
+                                };
+                                if (media.size < 52428800)
+                                {
+                                    media.bytes = StreamToByteArray(stream);
+                                }
+                            }
+                            file.Dispose();
+                        }
+                        tcs.SetResult(media);
                     }
-                    tcs.SetResult(media);
+                    catch (Exception ex)
+                    {
+                        tcs.SetException(ex);
+                    }
                 });
             }
             catch (Exception ex)
@@ -127,36 +148,46 @@ namespace ReportingApp.Core.Helpers
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await CrossMedia.Current.Initialize();
-                    if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakeVideoSupported)
+                    try
                     {
-                        tcs.SetException(new NotSupportedException());
-                        return;
-                    }
-                    var file = await CrossMedia.Current.TakeVideoAsync(
-                        new StoreVideoOptions
+                        await CrossMedia.Current.Initialize();
+                        if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakeVideoSupported)
                         {
-                            Name = Name,
-                            Directory = Directory,
-                            DesiredLength = TimeSpan.FromSeconds(20)
+                            tcs.SetException(new NotSupportedException());
+                            return;
                         }
-                    );
-                    Media media = null;
-                    if (file != null)
+                        var file = await CrossMedia.Current.TakeVideoAsync(
+                            new StoreVideoOptions
+                            {
+                                Name = Name,
+                                Directory = Directory,
+                                DesiredLength = TimeSpan.FromSeconds(20)
+                            }
+                        );
+                        Media media = null;
+                        if (file != null)
+                        {
+                            using (var stream = file.GetStream())
+                            {
+                                media = new Media
+                                {
+                                    Path = file.Path,
+                                    Type = MediaType.Video,
+                                    size = stream.Length
+                                };
+                                if (media.size < 52428800)
+                                {
+                                    media.bytes = StreamToByteArray(stream);
+                                }
+                            }
+                            file.Dispose();
+                        }
+                        tcs.SetResult(media);
+                    }
+                    catch (Exception ex)
                     {
-                        media = new Media
-                        {
-                            Path = file.Path,
-                            Type = MediaType.Video,
-                            size = file.GetStream().Length
-                        };
-                        if (media.size < 52428800)
-                        {
-                            media.bytes = StreamToByteArray(file.GetStream());
-                        }
-                        file.Dispose();
+                        tcs.SetException(ex);
                     }
-                    tcs.SetResult(media);
                 });
             }
             catch (Exception ex)
@@ -177,29 +208,39 @@ namespace ReportingApp.Core.Helpers
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await CrossMedia.Current.Initialize();
-                    if (!CrossMedia.Current.IsPickVideoSupported)
+                    try
                     {
-                        tcs.SetException(new NotSupportedException());
-                        return;
-                    }
-                    var file = await CrossMedia.Current.PickVideoAsync();
-                    Media media = null;
-                    if (file != null)
-                    {
-                        media = new Media
+                        await CrossMedia.Current.Initialize();
+                        if (!CrossMedia.Current.IsPickVideoSupported)
                         {
-                            Path = file.Path,
-                            Type = MediaType.Video,
-                            size = file.GetStream().Length
-                        };
-                        if (media.size < 52428800)
-                        {
-                            media.bytes = StreamToByteArray(file.GetStream());
+                            tcs.SetException(new NotSupportedException());
+                            return;
                         }
-                        file.Dispose();
+                        var file = await CrossMedia.Current.PickVideoAsync();
+                        Media media = null;
+                        if (file != null)
+                        {
+                            using (var stream = file.GetStream())
+                            {
+                                media = new Media
+                                {
+                                    Path = file.Path,
+                                    Type = MediaType.Video,
+                                    size = stream.Length
+                                };
+                                if (media.size < 52428800)
+                                {
+                                    media.bytes = StreamToByteArray(stream);
+                                }
+                            }
+                            file.Dispose();
+                        }
+                        tcs.SetResult(media);
                     }
-                    tcs.SetResult(media);
+                    catch (Exception ex)
+                    {
+                        tcs.SetException(ex);
+                    }
                 });
             }
             catch (Exception ex)

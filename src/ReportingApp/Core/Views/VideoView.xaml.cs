@@ -33,10 +33,9 @@ namespace ReportingApp.Core.Views
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            // Clearing Source before dropping the reference unloads the page so the clip stops
-            // playing.
+            // Clearing Source unloads the page so the clip stops playing; the web view stays, so
+            // a later size pass shows the clip again.
             this.browser.Source = null;
-            this.browser = null;
         }
 
         /// <summary>
@@ -46,8 +45,7 @@ namespace ReportingApp.Core.Views
         protected override void OnSizeAllocated(double width, double height)
         {
             base.OnSizeAllocated(width, height);
-                // After OnDisappearing sets browser to null, a later size pass would dereference
-                // it; the empty catch swallows that failure.
+                // The empty catch swallows any failure to build the markup.
                 try
                 {
                 

@@ -66,9 +66,10 @@ namespace ReportingApp.Core.Views
             if ("https://portal.example/".Equals(e.Url) || (Device.RuntimePlatform == Device.Android) && System.Text.RegularExpressions.Regex.IsMatch(e.Url, ".pdf", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
             {
                 Device.OpenUri(new Uri(e.Url));
+                // The browser shows it, so the in-app view doesn't load it too.
+                e.Cancel = true;
+                return;
             }
-            // Loading is reported as started even when the link goes to the browser, because
-            // navigation is not cancelled.
             ViewModel.LoadCommand.Execute(true);
         }
 
