@@ -54,9 +54,9 @@ namespace ReportingApp.Core.Helpers
                                     Type = MediaType.Image,
                                     size = stream.Length
                                 };
-                                // Files of 52428800 bytes or more keep bytes null and only Path and size
+                                // Files of MaxUploadSize bytes or more keep bytes null and only Path and size
                                 // are set, so callers must check bytes before uploading.
-                                if (media.size < 52428800)
+                                if (media.size < GlobalSetting.MaxUploadSize)
                                 {
                                     media.bytes = StreamToByteArray(stream);
                                 }
@@ -114,7 +114,7 @@ namespace ReportingApp.Core.Helpers
                                     Type = MediaType.Image,
                                     size = stream.Length
                                 };
-                                if (media.size < 52428800)
+                                if (media.size < GlobalSetting.MaxUploadSize)
                                 {
                                     media.bytes = StreamToByteArray(stream);
                                 }
@@ -161,7 +161,7 @@ namespace ReportingApp.Core.Helpers
                             {
                                 Name = Name,
                                 Directory = Directory,
-                                DesiredLength = TimeSpan.FromSeconds(20)
+                                DesiredLength = TimeSpan.FromSeconds(GlobalSetting.VideoMaxDuration)
                             }
                         );
                         Media media = null;
@@ -175,7 +175,7 @@ namespace ReportingApp.Core.Helpers
                                     Type = MediaType.Video,
                                     size = stream.Length
                                 };
-                                if (media.size < 52428800)
+                                if (media.size < GlobalSetting.MaxUploadSize)
                                 {
                                     media.bytes = StreamToByteArray(stream);
                                 }
@@ -228,7 +228,7 @@ namespace ReportingApp.Core.Helpers
                                     Type = MediaType.Video,
                                     size = stream.Length
                                 };
-                                if (media.size < 52428800)
+                                if (media.size < GlobalSetting.MaxUploadSize)
                                 {
                                     media.bytes = StreamToByteArray(stream);
                                 }
