@@ -20,11 +20,11 @@ public static async Task<AgencyOrPerson> patchOrCreate(AgencyOrPerson data)
     // PATCH on the collection root has no id in the path, so the body alone decides whether a
     // record is patched or created.
     var endpoint = @"AgencyOrPeople";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     // This always replaces the "{}" default with the serialized model.
     body = JsonConvert.SerializeObject(data);
-    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint, body, "PATCH", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint, body, "PATCH", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -35,10 +35,10 @@ public static async Task<AgencyOrPerson> patchOrCreate(AgencyOrPerson data)
 public static async Task<AgencyOrPerson> replaceOrCreate(AgencyOrPerson data)
 {
     var endpoint = @"AgencyOrPeople/replaceOrCreate";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint, body, "POST", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint, body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -50,12 +50,12 @@ public static async Task<AgencyOrPerson> replaceOrCreate(AgencyOrPerson data)
 public static async Task<AgencyOrPerson> upsertWithWhere(AgencyOrPerson data, string where = null)
 {
     var endpoint = @"AgencyOrPeople/upsertWithWhere";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    // The where criteria travel as a header. A null where is stored as a null header value.
-    headers.Add("where", where?.ToString());
-    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint, body, "POST", headers).ConfigureAwait(false);
+    // The where criteria travel in the query string. A null where is left out of it.
+    uParams.Add("where", where?.ToString());
+    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint, body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -67,12 +67,12 @@ public static async Task<AgencyOrPerson> upsertWithWhere(AgencyOrPerson data, st
 public static async Task<AgencyOrPerson> replaceById(AgencyOrPerson data, string id)
 {
     var endpoint = @"AgencyOrPeople/:id/replace";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
     // Replacing by id is a POST to "/replace", not a PUT, so the full instance in the body takes
     // the place of the stored one.
-    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint.Replace(":id", id), body, "POST", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint.Replace(":id", id), body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -84,11 +84,11 @@ public static async Task<AgencyOrPerson> replaceById(AgencyOrPerson data, string
 public static async Task<AgencyOrPerson> patchAttributes(AgencyOrPerson data, string id)
 {
     var endpoint = @"AgencyOrPeople/:id";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
     // PATCH on a single id updates only the fields present in the serialized body.
-    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint.Replace(":id", id), body, "PATCH", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint.Replace(":id", id), body, "PATCH", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -102,12 +102,12 @@ public static async Task<AgencyOrPerson> getForReport(string id, bool refresh = 
     // This reads the belongsTo agency of a report, so id is the report's id, not an AgencyOrPerson
     // id.
     var endpoint = @"Reports/:id/agency";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     // bool.ToString() gives "True" or "False" with a capital letter, and that text is what the
-    // header carries.
-    headers.Add("refresh", refresh.ToString());
-    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint.Replace(":id", id), body, "GET", headers).ConfigureAwait(false);
+    // query carries.
+    uParams.Add("refresh", refresh.ToString());
+    return await Gateway.PerformRequest<AgencyOrPerson>(endpoint.Replace(":id", id), body, "GET", uParams).ConfigureAwait(false);
 }
 	}
 }

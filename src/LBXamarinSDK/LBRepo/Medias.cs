@@ -20,14 +20,14 @@ public static async Task<Media> patchOrCreate(Media data)
     // PATCH to the collection root has no id in the path, so the server decides from the
     // serialized body whether to patch or insert.
     var endpoint = @"Media";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     // "{}" is only the default. It is overwritten below, so the body sent is always the serialized
     // model.
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
     // ConfigureAwait(false) lets the continuation run off the caller's synchronization context, so
     // awaiting this from UI code does not resume on the UI thread.
-    return await Gateway.PerformRequest<Media>(endpoint, body, "PATCH", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media>(endpoint, body, "PATCH", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -38,10 +38,10 @@ public static async Task<Media> patchOrCreate(Media data)
 public static async Task<Media> replaceOrCreate(Media data)
 {
     var endpoint = @"Media/replaceOrCreate";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    return await Gateway.PerformRequest<Media>(endpoint, body, "POST", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media>(endpoint, body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -53,13 +53,12 @@ public static async Task<Media> replaceOrCreate(Media data)
 public static async Task<Media> upsertWithWhere(Media data, string where = null)
 {
     var endpoint = @"Media/upsertWithWhere";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    // The filter goes in a header, not the body. A null where becomes a null header value, because
-    // Dictionary accepts null values.
-    headers.Add("where", where?.ToString());
-    return await Gateway.PerformRequest<Media>(endpoint, body, "POST", headers).ConfigureAwait(false);
+    // The criteria go in the query string, not the body. A null where is left out of the query.
+    uParams.Add("where", where?.ToString());
+    return await Gateway.PerformRequest<Media>(endpoint, body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -71,12 +70,12 @@ public static async Task<Media> upsertWithWhere(Media data, string where = null)
 public static async Task<Media> replaceById(Media data, string id)
 {
     var endpoint = @"Media/:id/replace";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
     // ":id" is filled by plain text substitution, not URL escaping, so the id string is used as
     // given.
-    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id), body, "POST", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id), body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -88,10 +87,10 @@ public static async Task<Media> replaceById(Media data, string id)
 public static async Task<Media> patchAttributes(Media data, string id)
 {
     var endpoint = @"Media/:id";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id), body, "PATCH", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id), body, "PATCH", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -105,10 +104,10 @@ public static async Task<Media> findByIdForReport(string id, string fk)
     // This reaches a Media through its parent report's "uploads" relation rather than the Media
     // collection.
     var endpoint = @"Reports/:id/uploads/:fk";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     // The ":id" replacement cannot touch ":fk", so the two substitutions can run in either order.
-    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id).Replace(":fk", fk), body, "GET", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id).Replace(":fk", fk), body, "GET", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -120,10 +119,10 @@ public static async Task<Media> findByIdForReport(string id, string fk)
 public static async Task destroyByIdForReport(string id, string fk)
 {
     var endpoint = @"Reports/:id/uploads/:fk";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     // The response is read as a string and discarded. The task completes when the request does.
-    await Gateway.PerformRequest<string>(endpoint.Replace(":id", id).Replace(":fk", fk), body, "DELETE", headers).ConfigureAwait(false);
+    await Gateway.PerformRequest<string>(endpoint.Replace(":id", id).Replace(":fk", fk), body, "DELETE", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -136,11 +135,11 @@ public static async Task destroyByIdForReport(string id, string fk)
 public static async Task<Media> updateByIdForReport(Media data, string id, string fk)
 {
     var endpoint = @"Reports/:id/uploads/:fk";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
     // This uses PUT, not PATCH, on the related item.
-    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id).Replace(":fk", fk), body, "PUT", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id).Replace(":fk", fk), body, "PUT", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -152,12 +151,12 @@ public static async Task<Media> updateByIdForReport(Media data, string id, strin
 public static async Task<IList<Media>> getForReport(string id, string filter = null)
 {
     var endpoint = @"Reports/:id/uploads";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
-    // The filter string is passed through as a header. A null filter leaves the header value null.
-    headers.Add("filter", filter?.ToString());
+    // The filter string is passed through in the query. A null filter is left out of it.
+    uParams.Add("filter", filter?.ToString());
     // A Media[] is returned as IList<Media>. Arrays implement IList<T>, so no copy is made here.
-    return await Gateway.PerformRequest<Media[]>(endpoint.Replace(":id", id), body, "GET", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media[]>(endpoint.Replace(":id", id), body, "GET", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -169,10 +168,10 @@ public static async Task<IList<Media>> getForReport(string id, string filter = n
 public static async Task<Media> createForReport(Media data, string id)
 {
     var endpoint = @"Reports/:id/uploads";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id), body, "POST", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<Media>(endpoint.Replace(":id", id), body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -183,10 +182,10 @@ public static async Task<Media> createForReport(Media data, string id)
 public static async Task deleteForReport(string id)
 {
     var endpoint = @"Reports/:id/uploads";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     // This targets the whole uploads relation of the report, not a single Media.
-    await Gateway.PerformRequest<string>(endpoint.Replace(":id", id), body, "DELETE", headers).ConfigureAwait(false);
+    await Gateway.PerformRequest<string>(endpoint.Replace(":id", id), body, "DELETE", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -198,12 +197,12 @@ public static async Task deleteForReport(string id)
 public static async Task<double> countForReport(string id, string where = null)
 {
     var endpoint = @"Reports/:id/uploads/count";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
-    headers.Add("where", where?.ToString());
+    uParams.Add("where", where?.ToString());
     // The response is read as the value of its first property, so {"count": 3} yields 3.0. A
     // response with no properties makes First null, and the next .First throws.
-    return JObject.Parse((await Gateway.PerformRequest<object>(endpoint.Replace(":id", id), body, "GET", headers).ConfigureAwait(false)).ToString()).First.First.ToObject<double>();
+    return JObject.Parse((await Gateway.PerformRequest<object>(endpoint.Replace(":id", id), body, "GET", uParams).ConfigureAwait(false)).ToString()).First.First.ToObject<double>();
 }
 	}
 }

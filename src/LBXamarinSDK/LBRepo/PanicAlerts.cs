@@ -20,11 +20,11 @@ public static async Task<PanicAlert> patchOrCreate(PanicAlert data)
     // PATCH on the collection root has no id, so the server uses the body to choose between update
     // and insert.
     var endpoint = @"PanicAlerts";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     // The "{}" default above is always replaced by the serialized alert.
     body = JsonConvert.SerializeObject(data);
-    return await Gateway.PerformRequest<PanicAlert>(endpoint, body, "PATCH", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<PanicAlert>(endpoint, body, "PATCH", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -35,10 +35,10 @@ public static async Task<PanicAlert> patchOrCreate(PanicAlert data)
 public static async Task<PanicAlert> replaceOrCreate(PanicAlert data)
 {
     var endpoint = @"PanicAlerts/replaceOrCreate";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    return await Gateway.PerformRequest<PanicAlert>(endpoint, body, "POST", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<PanicAlert>(endpoint, body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -50,13 +50,13 @@ public static async Task<PanicAlert> replaceOrCreate(PanicAlert data)
 public static async Task<PanicAlert> upsertWithWhere(PanicAlert data, string where = null)
 {
     var endpoint = @"PanicAlerts/upsertWithWhere";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
-    // The match criteria go in a "where" header. When where is omitted, the header is added with a
-    // null value.
-    headers.Add("where", where?.ToString());
-    return await Gateway.PerformRequest<PanicAlert>(endpoint, body, "POST", headers).ConfigureAwait(false);
+    // The match criteria go in a "where" query parameter. When where is omitted, it is left out of
+    // the query.
+    uParams.Add("where", where?.ToString());
+    return await Gateway.PerformRequest<PanicAlert>(endpoint, body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -68,11 +68,11 @@ public static async Task<PanicAlert> upsertWithWhere(PanicAlert data, string whe
 public static async Task<PanicAlert> replaceById(PanicAlert data, string id)
 {
     var endpoint = @"PanicAlerts/:id/replace";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
     // The id is placed into the path by text substitution, and the alert is POSTed to "/replace".
-    return await Gateway.PerformRequest<PanicAlert>(endpoint.Replace(":id", id), body, "POST", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<PanicAlert>(endpoint.Replace(":id", id), body, "POST", uParams).ConfigureAwait(false);
 }
 
 /// <summary>
@@ -84,12 +84,12 @@ public static async Task<PanicAlert> replaceById(PanicAlert data, string id)
 public static async Task<PanicAlert> patchAttributes(PanicAlert data, string id)
 {
     var endpoint = @"PanicAlerts/:id";
-    var headers = new Dictionary<string,string>();
+    var uParams = new Dictionary<string,string>();
     var body = "{}";
     body = JsonConvert.SerializeObject(data);
     // Only the fields serialized from data are sent. Whether null properties are included depends
     // on JsonConvert's default settings, which write them.
-    return await Gateway.PerformRequest<PanicAlert>(endpoint.Replace(":id", id), body, "PATCH", headers).ConfigureAwait(false);
+    return await Gateway.PerformRequest<PanicAlert>(endpoint.Replace(":id", id), body, "PATCH", uParams).ConfigureAwait(false);
 }
 	}
 }
