@@ -67,13 +67,11 @@ namespace ReportingApp
         /// </summary>
         public string Localize(string key, string comment)
         {
-            var langCode = this.cachedLanguage;
-
             // A new ResourceManager is created on every call. The base name must match the
             // embedded AppResources resource.
-            var temp = new ResourceManager("ReportingApp.i18n.AppResources", typeof(LanguageManager).GetTypeInfo().Assembly);
+            var resourceManager = new ResourceManager("ReportingApp.i18n.AppResources", typeof(LanguageManager).GetTypeInfo().Assembly);
 
-            return temp.GetString(key, new CultureInfo(langCode));
+            return resourceManager.GetString(key, new CultureInfo(cachedLanguage));
         }
 
 

@@ -27,7 +27,7 @@ namespace ReportingApp
             set
             {
                 this.BindingContext = value;
-                (BindingContext as ReportDateAndLocationViewModel).Map = map;
+                value.Map = map;
             }
         }
 

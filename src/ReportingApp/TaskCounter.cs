@@ -62,7 +62,7 @@ namespace ReportingApp
 
                         // The count is taken before any upload, so it is the number attempted, not the
                         // number accepted.
-                        var succededMessage = new PushSucceededMessage
+                        var succeededMessage = new PushSucceededMessage
                         {
                             Count = reports.Count
                         };
@@ -79,7 +79,7 @@ namespace ReportingApp
                             }
                         }
 
-                        Device.BeginInvokeOnMainThread(() => MessagingCenter.Send(succededMessage, "PushSucceededMessage"));
+                        Device.BeginInvokeOnMainThread(() => MessagingCenter.Send(succeededMessage, "PushSucceededMessage"));
                     }
                     catch (Exception e)
                     {
@@ -186,8 +186,6 @@ namespace ReportingApp
                 // Only these two columns are written, so other local changes made to the report
                 // object during the upload are not saved.
                 await App.Database.ExecuteAsync("UPDATE [Report] SET SubmissionId=?, StatusId=? WHERE Id=?", report.SubmissionId, report.StatusId, report.Id);
-
-                request = null;
 
 
             }

@@ -13,7 +13,7 @@ namespace ReportingApp.Core.Models
 		/// Gets or sets the identifier and cannot be null.
 		/// </summary>
 		/// <value>The identifier.</value>
-		[PrimaryKey, AutoIncrement,]
+		[PrimaryKey, AutoIncrement]
 		public int Id { get; set; }
 		/// <summary>
 		/// Gets or sets the category identifier.

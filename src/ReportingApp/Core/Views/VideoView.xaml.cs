@@ -57,7 +57,7 @@ namespace ReportingApp.Core.Views
                     $"</body></html>";
                 this.browser.Source = htmlSource;
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
         }
     } 
